@@ -159,7 +159,7 @@ public class Car_Selection : MonoBehaviour {
 		}
 		if (my_car == 2) {
 			truck.SetActive (false);
-			combat.SetActive (true);
+			combat.SetActive (false);
 			Scooter.SetActive (false);
 			ArmyCar.SetActive (true);
 		}
