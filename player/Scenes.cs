@@ -38,11 +38,17 @@ static class Scenes
         return button;
     }
 
-    /// <summary>A panel holding a button for each method, each named after it.</summary>
+    /// <summary>A button for each method, each named after it.</summary>
+    static void Buttons(GameObject parent, MonoBehaviour script, params string[] methods)
+    {
+        foreach (string method in methods) Btn(method, parent, script, method);
+    }
+
+    /// <summary>A panel holding a button for each method.</summary>
     static GameObject Panel(string name, GameObject parent, bool active, MonoBehaviour script, params string[] methods)
     {
-        GameObject panel = name == null ? parent : Obj(name, parent, active);
-        foreach (string method in methods) Btn(method, panel, script, method);
+        GameObject panel = Obj(name, parent, active);
+        Buttons(panel, script, methods);
         return panel;
     }
 
@@ -72,13 +78,13 @@ static class Scenes
         menu.coins_text = Label("coins_text", menu.maincanvas);
         menu.soundon_btn = Btn("soundon_btn", menu.maincanvas, menu, "soundon").gameObject;
         menu.soundoff_btn = Btn("soundoff_btn", menu.maincanvas, menu, "soundoff").gameObject;
-        Panel(null, menu.maincanvas, true, menu, "LoadScene", "Quit", "privacy", "share", "more", "rate", "Truck", "Fahad4x4",
+        Buttons(menu.maincanvas, menu, "LoadScene", "Quit", "privacy", "share", "more", "rate", "Truck", "Fahad4x4",
             "Parking", "offroadusamasecond", "OpenIAP", "rateingameopen");
         menu.quit_canvas = Panel("quit_canvas", null, false, menu, "QuitYes", "QuitNo");
         menu.iap_panel = Panel("iap_panel", null, false, menu, "CloseIAP");
         menu.rtaeinpanel = Obj("rtaeinpanel", null, false);
         menu.Rate_In_Game = Label("Rate_In_Game", menu.rtaeinpanel);
-        Panel(null, menu.rtaeinpanel, false, menu, "rateingame", "rateingameclose");
+        Buttons(menu.rtaeinpanel, menu, "rateingame", "rateingameclose");
         menu.loadingPanel = Obj("loadingPanel");
         privacy.pppanel = Panel("pppanel", null, true, privacy, "Okay");
     }
@@ -112,7 +118,7 @@ static class Scenes
         shop.steering_btn = Btn("steering_btn", null, shop, "Steering");
         shop.sl = BaseMapSlider("sl", null, shop);
         shop.ter = Obj("ter").AddComponent<Terrain>();
-        Panel(null, null, true, shop, "back_btn");
+        Buttons(null, shop, "back_btn");
         shop.LoadingPanel = Obj("LoadingPanel");
     }
 
@@ -128,7 +134,7 @@ static class Scenes
             GameObject button = Btn("Level " + (i + 1), null, levels, "LevelSelection", i).gameObject;
             if (i > 0) levels.levlock[i - 1] = Obj("lock", button);
         }
-        Panel(null, null, true, levels, "BackBtn", "game1", "game2", "game3", "add");
+        Buttons(null, levels, "BackBtn", "game1", "game2", "game3", "add");
         levels.loadingPanel = Obj("loadingPanel");
     }
 
@@ -173,10 +179,10 @@ static class Scenes
         game.coins_txt = Label("coins_txt", game.ControllerCanvas);
         Text coinsText = Label("coinstxt", game.ControllerCanvas);
         foreach (coin c in coins) c.coinstxt = coinsText;
-        Panel(null, game.ControllerCanvas, true, game, "LevelPause");
+        Buttons(game.ControllerCanvas, game, "LevelPause");
         game.missionpanel = Obj("missionpanel");
         game.misiontxt = Label("misiontxt", game.missionpanel);
-        Panel(null, game.missionpanel, true, game, "MissionClose");
+        Buttons(game.missionpanel, game, "MissionClose");
         game.gameIn_canvas = Obj("gameIn_canvas");
         game.LevelClearPanel = Panel("LevelClearPanel", game.gameIn_canvas, false, game, "level_selection", "Restart", "MainMenu", "ads", "MoreGames");
         game.LevelFailedPanel = Panel("LevelFailedPanel", game.gameIn_canvas, false, game, "Restart", "MainMenu");
@@ -188,7 +194,7 @@ static class Scenes
         game.control_btn = Btn("control_btn", game.optionspanel, game, "ControlButtons");
         game.steering_btn = Btn("steering_btn", game.optionspanel, game, "Steering");
         game.basemapslider = BaseMapSlider("basemapslider", game.optionspanel, game);
-        Panel(null, game.optionspanel, true, game, "OptionClose");
+        Buttons(game.optionspanel, game, "OptionClose");
         game.ter = Obj("ter").AddComponent<Terrain>();
     }
 }
