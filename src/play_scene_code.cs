@@ -63,8 +63,7 @@ public class play_scene_code : MonoBehaviour
 
             PlayerPrefs.SetInt("l", 1);
         }
-
-        if (PlayerPrefs.GetInt("l") == 1)
+        else if (PlayerPrefs.GetInt("l") == 1)
         {
             basemapslider.value = PlayerPrefs.GetFloat("basemapslider");
         }
@@ -270,7 +269,8 @@ public class play_scene_code : MonoBehaviour
         LevelClearPanel.SetActive(false);
         LevelFailedPanel.SetActive(false);
         PausePanel.SetActive(false);
-
+        // Drops the pause's pending ad call and freeze, so play does not stop again after Resume.
+        CancelInvoke();
 
         // Set last, so play resumes with the panels already hidden.
         Time.timeScale = 1;

@@ -391,6 +391,8 @@ public class JobTests
         Assert.NotNull(Find("ControllerCanvas"));
         Assert.Equal(1, Time.timeScale);
         Assert.Contains("> ad shown", Do("click LevelPause", "wait 0.3"));
+        Do("click Resume", "wait 0.5");
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]

@@ -79,6 +79,11 @@ namespace UnityEngine
         {
             PlayerLoop.invokes.Add(new PlayerLoop.Pending { script = this, method = methodName, due = PlayerLoop.clock + time });
         }
+
+        public void CancelInvoke()
+        {
+            PlayerLoop.invokes.RemoveAll(i => i.script == this);
+        }
     }
 
     public class Transform : Component
