@@ -32,8 +32,8 @@ public class Car_Selection : MonoBehaviour {
 		// first use.
 		sl.value = ter.basemapDistance;
 		Invoke("AdsShow",0.3f);
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen on while the menu sits idle.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen on while the menu sits idle.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		LoadingPanel.SetActive (false);
 		coins_text.text = PlayerPrefs.GetInt ("coins").ToString();
 		instance = this;

@@ -11,7 +11,7 @@ public class Level_Selection : MonoBehaviour {
 	void Start () {
 		Invoke("AdsShow",0.3f);
 		Time.timeScale = 1;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		loadingPanel.SetActive (false);
 		for (int a = 0; a < levlock.Length; a++) {
 			// Entry a is open when a < unlocked_levels. With 3, indices 0–2 are open and 3 onward

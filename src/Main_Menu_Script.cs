@@ -12,8 +12,7 @@ public class Main_Menu_Script : MonoBehaviour {
 	public GameObject soundon_btn, soundoff_btn;
 	// Use this for initialization
 	void Start () {
-		// -1 is SleepTimeout.NeverSleep.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Restores normal time in case a previous scene left it paused.
 		Time.timeScale= 1;
 		coins_text.text = PlayerPrefs.GetInt ("coins").ToString();
