@@ -93,8 +93,7 @@ public class Car_Selection : MonoBehaviour {
 			unlock_me_btn1.SetActive (true);
 			unlock_me_btn2.SetActive (false);
 			unlock_me_btn3.SetActive (false);
-			// Keep in step with price_car1, which is what unlock_car_fun1 actually charges.
-			car_lock.text = 1500.ToString ();
+			car_lock.text = price_car1.ToString ();
 		}
 		if (my_car == 2 && PlayerPrefs.GetInt("lockedcar2") == 0) {
 			prev_btn.SetActive (true);
@@ -104,7 +103,7 @@ public class Car_Selection : MonoBehaviour {
 			unlock_me_btn1.SetActive (false);
 			unlock_me_btn2.SetActive (true);
 			unlock_me_btn3.SetActive (false);
-			car_lock.text = 2000.ToString ();
+			car_lock.text = price_car2.ToString ();
 		}
 		if (my_car == 3 && PlayerPrefs.GetInt("lockedcar3") == 0) {
 			prev_btn.SetActive (true);
@@ -114,7 +113,7 @@ public class Car_Selection : MonoBehaviour {
 			unlock_me_btn1.SetActive (false);
 			unlock_me_btn2.SetActive (false);
 			unlock_me_btn3.SetActive (true);
-			car_lock.text = 2500.ToString ();
+			car_lock.text = price_car3.ToString ();
 		}
 		if (my_car == 1 && PlayerPrefs.GetInt("lockedcar1") == 1) {
 			prev_btn.SetActive (true);
