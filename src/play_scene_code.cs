@@ -133,7 +133,7 @@ public class play_scene_code : MonoBehaviour
 
 
 
-            RemainingTime.text = timer_label(remainingtime).ToString();
+            RemainingTime.text = timer_label(remainingtime);
 
 
 
