@@ -4,7 +4,7 @@ using UnityEngine;
 public class Level_Selection : MonoBehaviour {
 
 	public GameObject loadingPanel;
-	public static Level_Selection instace;
+	public static Level_Selection instance;
 	public int level_num;
 	public GameObject[] levlock;
 	// Use this for initialization
