@@ -8,13 +8,13 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of shared/DESIGN.md, driving the game with the player's commands.</summary>
-public class JobTests
+/// <summary>Drives the game with the player's commands, as a player would, and reads the objects and PlayerPrefs.</summary>
+public class GameTests
 {
     static readonly string[] ToLevels = { "click LoadScene", "wait 0.6", "click play_btn", "wait 0.6" };
     readonly StringWriter output = new StringWriter();
 
-    public JobTests()
+    public GameTests()
     {
         Console.SetOut(output);
         PlayerPrefs.DeleteAll();
@@ -54,7 +54,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J01_Menu_shows_coins_and_play_loads_the_showroom_after_half_a_second()
+    public void Menu_shows_coins_and_play_loads_the_showroom_after_half_a_second()
     {
         PlayerPrefs.SetInt("coins", 700);
         Begin();
@@ -65,7 +65,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J02_Sound_buttons_store_the_setting_and_every_scene_applies_it()
+    public void Sound_buttons_store_the_setting_and_every_scene_applies_it()
     {
         Begin("click soundon_btn");
         Assert.Equal(1, Pref("audio"));
@@ -87,7 +87,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J03_Quit_asks_first_and_yes_quits()
+    public void Quit_asks_first_and_yes_quits()
     {
         Begin("click Quit");
         Assert.NotNull(Find("quit_canvas"));
@@ -101,7 +101,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J04_Shop_panel_opens_and_closes()
+    public void Shop_panel_opens_and_closes()
     {
         Begin("click OpenIAP");
         Assert.NotNull(Find("iap_panel"));
@@ -110,7 +110,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J05_Rate_in_game_thanks_then_clears_and_closes()
+    public void Rate_in_game_thanks_then_clears_and_closes()
     {
         Begin("click rateingameopen", "click rateingame");
         Text thanks = Find("Rate_In_Game").GetComponent<Text>();
@@ -121,7 +121,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J06_Link_buttons_open_their_addresses_and_share_hands_on_its_text()
+    public void Link_buttons_open_their_addresses_and_share_hands_on_its_text()
     {
         string menu = Begin("click privacy", "click share", "click more", "click rate", "click Truck", "click Fahad4x4",
             "click Parking", "click offroadusamasecond");
@@ -135,7 +135,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J07_Privacy_notice_shows_until_accepted()
+    public void Privacy_notice_shows_until_accepted()
     {
         Begin();
         Assert.NotNull(Find("pppanel"));
@@ -147,7 +147,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J08_Menu_scenes_play_looped_music_and_buttons_click()
+    public void Menu_scenes_play_looped_music_and_buttons_click()
     {
         Assert.Contains("> sound bgMusic", Begin());
         AudioSource music = Find("scripts").GetComponent<AudioSource>();
@@ -158,7 +158,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J09_Showroom_steps_through_the_cars_and_shows_locks()
+    public void Showroom_steps_through_the_cars_and_shows_locks()
     {
         Begin("click LoadScene", "wait 0.6");
         Assert.Equal(new[] { "truck" }, ShownCars());
@@ -182,7 +182,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_Buying_a_car_needs_its_whole_price()
+    public void Buying_a_car_needs_its_whole_price()
     {
         PlayerPrefs.SetInt("coins", 1499);
         Begin("click LoadScene", "wait 0.6", "click next_btn", "click unlock_me_btn1");
@@ -198,7 +198,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J11_Control_mode_is_stored_applied_and_restored()
+    public void Control_mode_is_stored_applied_and_restored()
     {
         Begin("click LoadScene", "wait 0.6", "click steering_btn");
         Assert.Equal(2, Pref("controls"));
@@ -219,7 +219,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J12_Terrain_slider_sets_detail_and_the_level_keeps_it()
+    public void Terrain_slider_sets_detail_and_the_level_keeps_it()
     {
         Begin("click LoadScene", "wait 0.6", "set sl 500");
         Assert.Equal(500, Find("ter").GetComponent<Terrain>().basemapDistance);
@@ -230,7 +230,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J13_Showroom_goes_back_or_on_to_the_levels()
+    public void Showroom_goes_back_or_on_to_the_levels()
     {
         Assert.Contains("> scene 0 MainMenu", Begin("click LoadScene", "wait 0.6", "click back_btn"));
         PlayerPrefs.SetInt("selectedCar", 3);
@@ -241,7 +241,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J14_Showroom_and_level_selection_show_ads_as_do_their_buttons()
+    public void Showroom_and_level_selection_show_ads_as_do_their_buttons()
     {
         Assert.DoesNotContain("> ad shown", Begin("click LoadScene", "wait 0.6"));
         Assert.Contains("> ad shown", Do("wait 0.35"));
@@ -253,7 +253,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J15_Locked_levels_cannot_be_tapped()
+    public void Locked_levels_cannot_be_tapped()
     {
         PlayerPrefs.SetInt("unlocked_levels", 1);
         Begin(ToLevels);
@@ -264,7 +264,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J16_Picking_a_level_loads_it_and_back_returns_to_the_showroom()
+    public void Picking_a_level_loads_it_and_back_returns_to_the_showroom()
     {
         Begin(ToLevels);
         Assert.Contains("> scene 1 Car Selection", Do("click BackBtn"));
@@ -276,7 +276,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J17_Level_starts_with_its_mission_and_the_chosen_car_at_its_start()
+    public void Level_starts_with_its_mission_and_the_chosen_car_at_its_start()
     {
         PlayerPrefs.SetInt("lockedcar1", 1);
         PlayerPrefs.SetInt("unlocked_levels", 1);
@@ -294,7 +294,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J18_Countdown_runs_from_mission_close_stops_when_frozen_and_fails_at_zero()
+    public void Countdown_runs_from_mission_close_stops_when_frozen_and_fails_at_zero()
     {
         EnterLevel(1);
         Assert.Equal("", TextOf("RemainingTime"));
@@ -311,13 +311,13 @@ public class JobTests
     }
 
     [Fact]
-    public void J18_Countdown_label_is_minutes_seconds_hundredths()
+    public void Countdown_label_is_minutes_seconds_hundredths()
     {
         Assert.Equal("01:15:50", new play_scene_code().timer_label(75.5f));
     }
 
     [Fact]
-    public void J19_Finishing_pays_opens_the_next_level_and_freezes_after_an_ad()
+    public void Finishing_pays_opens_the_next_level_and_freezes_after_an_ad()
     {
         PlayerPrefs.SetInt("coins", 100);
         EnterLevel(1);
@@ -333,7 +333,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J19_Replaying_an_older_level_opens_nothing()
+    public void Replaying_an_older_level_opens_nothing()
     {
         PlayerPrefs.SetInt("unlocked_levels", 2);
         EnterLevel(1);
@@ -343,7 +343,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J20_Death_fails_the_level_and_freezes_after_an_ad()
+    public void Death_fails_the_level_and_freezes_after_an_ad()
     {
         EnterLevel(1);
         Do("touch DeathPoint");
@@ -355,7 +355,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J21_Coin_sounds_shows_its_value_then_goes()
+    public void Coin_sounds_shows_its_value_then_goes()
     {
         EnterLevel(1);
         Assert.Contains("> sound coin", Do("touch Coin 1"));
@@ -367,7 +367,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J22_Checkpoint_sounds_then_goes()
+    public void Checkpoint_sounds_then_goes()
     {
         EnterLevel(1);
         Assert.Contains("> sound checkpoint", Do("touch CheckPoint"));
@@ -376,7 +376,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J23_Pause_shows_an_ad_then_freezes_and_resume_restores_play()
+    public void Pause_shows_an_ad_then_freezes_and_resume_restores_play()
     {
         EnterLevel(1);
         Do("click LevelPause");
@@ -396,7 +396,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J24_Buy_panel_closes()
+    public void Buy_panel_closes()
     {
         EnterLevel(1);
         Do("touch DeathPoint", "click BuyAdsClose");
@@ -405,7 +405,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J25_Level_can_be_restarted_or_left()
+    public void Level_can_be_restarted_or_left()
     {
         EnterLevel(1);
         Do("click LevelPause", "wait 1");
@@ -419,7 +419,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J26_Options_panel_opens_and_closes()
+    public void Options_panel_opens_and_closes()
     {
         EnterLevel(1);
         Do("click LevelPause", "click OptionOpen");
@@ -429,7 +429,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J27_Camera_eases_behind_and_above_the_car_facing_it()
+    public void Camera_eases_behind_and_above_the_car_facing_it()
     {
         PlayerPrefs.SetInt("unlocked_levels", 1);
         EnterLevel(2);
@@ -443,7 +443,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J28_Holding_q_in_a_level_clears_progress()
+    public void Holding_q_in_a_level_clears_progress()
     {
         PlayerPrefs.SetInt("coins", 900);
         EnterLevel(1);
@@ -453,7 +453,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J29_Level_shows_frame_time_and_rate()
+    public void Level_shows_frame_time_and_rate()
     {
         EnterLevel(1);
         Assert.Contains("label \"16.7 ms (60 fps)\"", Do("wait 2", "show"));
