@@ -83,7 +83,7 @@ public class play_scene_code : MonoBehaviour
         //this line of code will get the level number or the current playing level.
         int current_level = PlayerPrefs.GetInt("level_num");
 
-        //This is a for loop for lvl_objects that contains all level objects in the form of array.
+        //This is a for loop for levels_objects that contains all level objects in the form of array.
         //In this for loop one by one all level objects will be accessed.
         for (int i = 0; i < cars.Length; i++)
         {
@@ -92,8 +92,8 @@ public class play_scene_code : MonoBehaviour
         for (int i = 0; i < levels_objects.Length; i++)
         {
 
-            //This is an "if statement" that will get the current level and the index value of the lvl_objects.
-            //If the current level will equal to the index value of the lvl_objects, the function will put the current playing level active that is the [current_level]
+            //This is an "if statement" that will get the current level and the index value of the levels_objects.
+            //If the current level will equal to the index value of the levels_objects, the function will put the current playing level active that is the [current_level]
             if (i == current_level)
             {
 
